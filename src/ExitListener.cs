@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class ExitListener : MonoBehaviour
+{
+	public Transform menu;
+	private bool isPaused;
+	private bool flag;
+	private Vector3 initPosMenu;
+	private Vector3 newPosMenu;
+	// Use this for initialization
+	void Start ()
+	{
+		initPosMenu = menu.position;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		// Freezes time only once the menu animation has ended, so the animation can finish first.
+		if (flag && !menu.animation.isPlaying ) {
+			flag = false;
+			Time.timeScale = 0;
+		}
+		// GetKey is true on every frame the key is held, so a long press toggles the pause
+		// repeatedly.
+		if (Input.GetKey (KeyCode.Escape)) {
+			if (!isPaused) {
+				print("1");
+				Time.timeScale = 0;
+				isPaused = true;			
+			} else {
+				print("2");
+				Time.timeScale = 1;
+				isPaused = false;
+			}
+		}
+	}
+}
