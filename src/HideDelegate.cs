@@ -14,11 +14,11 @@ public class HideDelegate : MonoBehaviour
 	}
 	
 	void OnEnable() {
-		ButtonsConstructCamera.hideObjectEvent += SetHide;
+		StarPhysicGame.hideObjectEvent += SetHide;
 	}
 	
 	void OnDisable() {
-		ButtonsConstructCamera.hideObjectEvent -= SetHide;
+		StarPhysicGame.hideObjectEvent -= SetHide;
 	}
 	
 	void SetHide (bool value) {

@@ -72,11 +72,11 @@ public class ObjectsFreight : MonoBehaviour {
 
 	private bool isPhysics = false;
 	void OnEnable() {
-		ButtonsConstructCamera.setPhysicsEvent += this.SetPhysics;
+		StarPhysicGame.setPhysicsEvent += this.SetPhysics;
 	}
 	
 	void OnDisable() {
-		ButtonsConstructCamera.setPhysicsEvent -= this.SetPhysics;
+		StarPhysicGame.setPhysicsEvent -= this.SetPhysics;
 	} 
 
 	/// <summary>
