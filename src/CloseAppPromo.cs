@@ -9,9 +9,26 @@ public class CloseAppPromo : MonoBehaviour
 	
 	}
 	
+	private bool showPromo;
+
+	/// <summary>
+	/// Brings the promo in front of the active camera on the next frame, once the camera the sender
+	/// switches to is on.
+	/// </summary>
+	void ShowPromoApp ()
+	{
+		showPromo = true;
+	}
+	
 	// Update is called once per frame
 	void Update ()
 	{
+		if (showPromo)
+		{
+			showPromo = false;
+			Vector3 cameraPos = Camera.allCameras[0].transform.position;
+			transform.position = new Vector3(cameraPos.x, cameraPos.y, -5.2F);
+		}
 		
 		Ray ray = Camera.allCameras[0].ScreenPointToRay(Input.mousePosition); 
 		

@@ -24,7 +24,16 @@ public class StarPhysicGame : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-	    
+		Camera currentCamera = Camera.allCameras[0];
+		Ray ray = currentCamera.ScreenPointToRay(Input.mousePosition);
+
+		RaycastHit rch;
+		// A press on this object starts the drive.
+		if (Physics.Raycast(ray, out rch)) {
+			if(Input.GetMouseButtonDown(0) && rch.transform.name == this.transform.name) {
+				Go();
+			}
+		}
 	}
 
     void HideGridCollider()
