@@ -122,8 +122,7 @@ public class ShowNumber : MonoBehaviour
 
         if (Application.loadedLevelName == "SecondLevel")
         {
-            // On SecondLevel a score of 96 to 99 gets no star, since the lowest band only covers
-            // 95 and below.
+            // On SecondLevel one star from 95, two from 100 and three from 115.
             if (numberToShow >= 115)
             {
                 currentStars = 3;
@@ -132,7 +131,7 @@ public class ShowNumber : MonoBehaviour
             {
                 currentStars = 2;
             }
-            else if (numberToShow <= 95)
+            else if (numberToShow >= 95)
             {
                 currentStars = 1;
             }
@@ -140,7 +139,7 @@ public class ShowNumber : MonoBehaviour
 
         else
         {
-        // Scores of 71 to 99 get no star on other levels for the same reason.
+        // Other levels give one star from 70, two from 100 and three from 130.
         if (numberToShow >= 130)
         {
             currentStars = 3;
@@ -149,7 +148,7 @@ public class ShowNumber : MonoBehaviour
         {
             currentStars = 2;
         }
-        else if (numberToShow <= 70)
+        else if (numberToShow >= 70)
         {
             currentStars = 1;
         }
