@@ -26,8 +26,10 @@ public class GameTests
 	[Fact]
 	public void AdsLoadAtStartAndAnInterstitialShowsOnce()
 	{
-		Start("FirstLevel");
-		Do("wait 0.05");
+		Start("FirstLevel", "wait 0.05");
+		Assert.Contains("ad: SmartBanner banner at the Top loaded", Lines);
+		Assert.Contains("HandleAdLoaded event received.", Lines);
+		Assert.Contains("HandleInterstitialLoaded event received.", Lines);
 		GameObject admob = GameObject.FindGameObjectWithTag("Admob");
 		Lines.Clear();
 		admob.SendMessage("ShowInterstitial");

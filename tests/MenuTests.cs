@@ -7,7 +7,7 @@ using static Play;
 public class MenuTests
 {
 	[Fact]
-	public void LoadingPlaysThenAFirstLaunchShowsTheMenuAndThePromo()
+	public void LoadingPlaysThenAFirstLaunchShowsTheMenu()
 	{
 		Start("generalMenu", "wait 1");
 		Assert.Equal("LoadingCamera", Camera());
@@ -17,8 +17,13 @@ public class MenuTests
 		Assert.True(GameUtils.getAlreadyStartedGame());
 		Assert.Equal("MainMenuCamera", Camera());
 		Assert.Contains("Valla!!", Lines);
-		AssertNear(At("MainMenuCamera"), At("PromoSprite"));
+	}
 
+	[Fact]
+	public void ThePromoShowsInFrontOfTheMenuAndCloses()
+	{
+		Start("generalMenu", "wait 2.1");
+		AssertNear(At("MainMenuCamera"), At("PromoSprite"));
 		Do("click ClosePromo");
 		Assert.Equal(new Vector3(-50, -8, -5.2f).ToString(), At("PromoSprite").ToString());
 		Assert.Contains("Close", Lines);

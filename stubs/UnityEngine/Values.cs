@@ -99,10 +99,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random generator = new System.Random();
-
-		/// <summary>Seeds the generator, so a run repeats its rolls.</summary>
-		public static int seed { set { generator = new System.Random(value); } }
+		static readonly System.Random generator = new System.Random();
 
 		/// <summary>A whole number from min up to, not including, max.</summary>
 		public static int Range(int min, int max) { return generator.Next(min, max); }
