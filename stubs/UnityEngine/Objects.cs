@@ -24,7 +24,6 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool prefab;
 		public string tag = "Untagged";
 
 		/// <summary>Joins the loaded scene.</summary>
