@@ -29,7 +29,7 @@ public static class Commands
 						Input.mousePosition = at + (to - at) * (i / 10f);
 						World.Frame();
 					}
-					Press(to, 0);
+					Press(to, 1);
 					break;
 				case "key":
 					Input.keysHeld.Add(Enum.Parse<KeyCode>(words[1]));

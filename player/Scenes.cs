@@ -98,9 +98,7 @@ public static class Scenes
 		string[] levels = { "FirstLevel", "SecondLevel", "ThirdLevel" };
 		for (int i = 0; i < levels.Length; i++)
 			Button(levels[i], 2.5f * (i - 1), 0, 0, container, 2, 2);
-		GameObject sensor = Thing("Sensor", 0, 0.5f, 1);
-		sensor.AddComponent<BoxCollider>().isTrigger = true;
-		sensor.GetComponent<BoxCollider>().size = new Vector3(0.4f, 0.4f, 1);
+		GameObject sensor = Trigger(Thing("Sensor", 0, 0.5f, 1), 0.4f, 0.4f);
 		sensor.AddComponent<Rigidbody>().useGravity = false;
 		sensor.AddComponent<SensorCollider>();
 		container.AddComponent<LevelsContainerMove>().sensor = sensor.transform;
