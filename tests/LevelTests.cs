@@ -63,6 +63,9 @@ public class LevelTests
 		Do("click Go");
 		AssertNear(new Vector3(6.8f, 4.3f, 0), At("Go"));
 		Assert.False(Find("CarBody").rigidbody.useGravity);
+		Vector3 car = At("CarBody");
+		Do("hold CtrlRight 1");
+		Assert.Equal(car, At("CarBody"));
 
 		Do(loadAll[2], "click Go");
 		AssertNear(new Vector3(100, 0, 0), At("Go"));

@@ -90,7 +90,8 @@ namespace UnityEngine
 			{
 				Rigidbody body = Body(w.transform);
 				if (body == null) continue;
-				body.velocity.x += w.motorTorque / body.mass * Time.fixedDeltaTime;
+				// No weight on the wheels, no grip: a body without gravity isn't driven.
+				if (body.useGravity) body.velocity.x += w.motorTorque / body.mass * Time.fixedDeltaTime;
 				w.rpm = body.velocity.x / (2 * (float)Math.PI * w.radius) * 60;
 			}
 			foreach (Rigidbody body in All<Rigidbody>())
