@@ -111,12 +111,13 @@ namespace UnityEngine
 		static void Overlaps()
 		{
 			List<BoxCollider> boxes = Boxes().ToList();
+			Rigidbody[] bodies = boxes.Select(b => Body(b.transform)).ToArray();
 			HashSet<(BoxCollider, BoxCollider)> now = new HashSet<(BoxCollider, BoxCollider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
 				{
 					BoxCollider a = boxes[i], b = boxes[j];
-					Rigidbody bodyA = Body(a.transform), bodyB = Body(b.transform);
+					Rigidbody bodyA = bodies[i], bodyB = bodies[j];
 					if ((bodyA == null && bodyB == null) || bodyA == bodyB || !a.Overlaps(b)) continue;
 					now.Add((a, b));
 					bool met = !touching.Contains((a, b));
