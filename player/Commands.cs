@@ -35,6 +35,7 @@ public static class Commands
 					Input.keysHeld.Add(Enum.Parse<KeyCode>(words[1]));
 					World.Frame();
 					Input.keysHeld.Clear();
+					World.Frame();
 					break;
 				case "move":
 					GameObject g = Named(words[1])[0];

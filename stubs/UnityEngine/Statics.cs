@@ -21,6 +21,7 @@ namespace UnityEngine
 		public static bool button;
 		public static readonly System.Collections.Generic.HashSet<KeyCode> keysHeld = new System.Collections.Generic.HashSet<KeyCode>();
 		internal static bool buttonBefore;
+		internal static readonly System.Collections.Generic.HashSet<KeyCode> keysBefore = new System.Collections.Generic.HashSet<KeyCode>();
 
 		public static bool GetMouseButton(int button) { return Input.button; }
 		public static bool GetMouseButtonDown(int button) { return Input.button && !buttonBefore; }
@@ -28,6 +29,7 @@ namespace UnityEngine
 		public static bool GetButtonDown(string buttonName) { return GetMouseButtonDown(0); }
 		public static bool GetButtonUp(string buttonName) { return GetMouseButtonUp(0); }
 		public static bool GetKey(KeyCode key) { return keysHeld.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return keysHeld.Contains(key) && !keysBefore.Contains(key); }
 	}
 
 	public static class Application

@@ -71,6 +71,8 @@ namespace UnityEngine
 			foreach (Animation a in All<Animation>())
 				a.Advance(Time.deltaTime);
 			Input.buttonBefore = Input.button;
+			Input.keysBefore.Clear();
+			Input.keysBefore.UnionWith(Input.keysHeld);
 			foreach (Object o in toDestroy.ToList())
 				Remove(o);
 			toDestroy.Clear();
@@ -207,7 +209,7 @@ namespace UnityEngine
 		{
 			if (c.destroyed) return;
 			c.destroyed = true;
-			if (c is MonoBehaviour) Call(c, "OnDisable");
+			if (c is MonoBehaviour) { Call(c, "OnDisable"); Call(c, "OnDestroy"); }
 		}
 
 		/// <summary>Copies the object with its children and components, names the copy "NAME(Clone)" and
