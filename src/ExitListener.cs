@@ -21,9 +21,8 @@ public class ExitListener : MonoBehaviour
 			flag = false;
 			Time.timeScale = 0;
 		}
-		// GetKey is true on every frame the key is held, so a long press toggles the pause
-		// repeatedly.
-		if (Input.GetKey (KeyCode.Escape)) {
+		// Each press toggles the pause once, however long the key is held.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			if (!isPaused) {
 				print("1");
 				Time.timeScale = 0;

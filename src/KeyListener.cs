@@ -63,7 +63,7 @@ public class KeyListener : MonoBehaviour
                 onPauseMenuPref.transform.position = menuPosCamera1.transform.position;
             }
 				// Time freezes only after the opening animation ends; before that, nextEscape
-				// stays false so a held Escape cannot quit at once.
+				// stays false so a press cannot quit yet.
 				if (!onPauseMenuPref.animation.isPlaying) {
 					flag = false;
                     nextEscape = true;
@@ -71,7 +71,7 @@ public class KeyListener : MonoBehaviour
 				}
 			}
 			
-			if (Input.GetKey (KeyCode.Escape) || pressButtonPause) {
+			if (Input.GetKeyDown (KeyCode.Escape) || pressButtonPause) {
                 pressButtonPause = false;
                 if (!isPaused)
                 {

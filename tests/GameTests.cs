@@ -129,5 +129,10 @@ public class GameTests
 		Assert.Equal(0, Time.timeScale);
 		Do("key Escape");
 		Assert.Equal(1, Time.timeScale);
+
+		Input.keysHeld.Add(KeyCode.Escape);
+		Do("wait 0.1");
+		Input.keysHeld.Clear();
+		Assert.Equal(0, Time.timeScale);
 	}
 }

@@ -171,6 +171,13 @@ public class LevelTests
 		Assert.False(Find("Pause").renderer.enabled);
 		Do("key Escape");
 		Assert.True(World.quit);
+
+		Start("FirstLevel");
+		Input.keysHeld.Add(KeyCode.Escape);
+		Do("wait 0.6");
+		Input.keysHeld.Clear();
+		Assert.Equal(0, Time.timeScale);
+		Assert.False(World.quit);
 	}
 
 	[Fact]
