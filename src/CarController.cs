@@ -162,7 +162,7 @@ public class CarController : MonoBehaviour {
 	
 	/// <summary>
 	/// When no freight object is left, the level is failed; this runs every frame, so the failure
-	/// setup repeats while freight stays empty.
+	/// setup, which keeps the truck stopped, repeats while freight stays empty.
 	/// </summary>
 	void  VerifyCollapsedCar() {
 		
@@ -176,8 +176,8 @@ public class CarController : MonoBehaviour {
 	void FailedGameFinalModule(){
 		
 		failedGame = true;
-		// Only x and y are zeroed, so the truck and cargo stop before the crane is placed 2.5
-		// units ahead of the truck.
+		// Only x and y are zeroed, so the truck and cargo stop; the crane is placed 2.5 units ahead
+		// of the truck once, when the failure ends the drive.
 		rigidbody.velocity = new Vector3(0, 0, rigidbody.velocity.z);
 		GameObject[] objetos;
 		objetos = GameObject.FindGameObjectsWithTag("ObjectsFreight");
@@ -186,7 +186,8 @@ public class CarController : MonoBehaviour {
 		}
 		FailedLevelMenu = GameObject.Find("FailedLevelMenu");
 		GameObject Crane = GameObject.Find("GruaBarra");
-		Crane.transform.position = 
+		if (carControl)
+			Crane.transform.position = 
 				new Vector3 (transform.position.x + 2.5f, Crane.transform.position.y, 
 					Crane.transform.position.z);
 		isCameraZoom = true;
@@ -279,11 +280,12 @@ public class CarController : MonoBehaviour {
 				}
 			}
 			if (ok) {
-				// The lift rises at 0.8 units per second up to y = 5 while carrying the truck; the
-				// failure sound is sent on each of these frames.
+				// The lift rises at 0.8 units per second up to y = 5 while carrying the truck; a failed
+				// level sends the failure sound once, as the lift starts.
 				if (grua.position.y < 5) {
 					
-					GameObject.FindGameObjectWithTag("Sonidos").SendMessage("PlayLevelFailed");
+					if (failedGame && !showIntersticial)
+						GameObject.FindGameObjectWithTag("Sonidos").SendMessage("PlayLevelFailed");
 					
 					if (!showIntersticial) {
 						showIntersticial = true;

@@ -136,6 +136,7 @@ public class LevelTests
 		Assert.True(At("Grua").y >= 5);
 		Assert.Equal(At("Grua").y - 1.85f, At("CarBody").y, 3);
 		Assert.Contains("sound: finalOK", Lines);
+		Assert.DoesNotContain("sound: levelFailed", Lines);
 		Assert.Contains("Star count: 3", Lines);
 		Assert.True(Find("NextLevel").renderer.enabled);
 		Assert.Equal("CompleteLevel", Find("LevelCompleted").GetComponent<SpriteRenderer>().sprite.name);
@@ -150,12 +151,13 @@ public class LevelTests
 	public void WithNoFreightLeftTheLevelFails()
 	{
 		StartDriving();
-		Do("move Box1 10 -0.5", "move Box2 11 -0.5", "move Plank 12 -0.5", "hold CtrlRight 0.5", "wait 4.5");
+		Do("move Box1 10 -0.5", "move Box2 11 -0.5", "move Plank 12 -0.5", "hold CtrlRight 0.5", "move CarBody 4 1", "wait 4.5");
 		Assert.Equal(0, Find("CarBody").rigidbody.velocity.x);
 		Assert.True(At("Grua").y >= 5);
+		Assert.Equal(5.5f, At("GruaBarra").x, 3);
 		AssertNear(At("MainCamera"), At("FailedLevelMenu"));
 		Assert.Equal(-50, At("GameResults").x);
-		Assert.Contains("sound: levelFailed", Lines);
+		Assert.Single(Lines, "sound: levelFailed");
 	}
 
 	[Fact]
