@@ -52,7 +52,8 @@ public class LevelsContainerMove : MonoBehaviour {
 		Ray ray = camera.ScreenPointToRay(Input.mousePosition);
 		RaycastHit hit; 
 		if(Physics.Raycast(ray,out hit)){
-		// Dragging works only while the container's x is strictly between -1.7 and 10.
+		// Dragging works only while the container's x is strictly between -1.7 and 10; a step that
+		// would leave that range is taken back, so the container never gets stuck outside it.
 		if(transform.position.x<10)//coordenada limite para XXX posición 
 		if(transform.position.x>-1.7f){//coordenada limite para YYYY posición 
 			
@@ -78,6 +79,8 @@ public class LevelsContainerMove : MonoBehaviour {
 						initPressMousePos=lastMousePos;
 					}
 					transform.Translate(mouseDeltaPosition,0,0);
+					if (transform.position.x >= 10 || transform.position.x <= -1.7f)
+						transform.Translate(-mouseDeltaPosition,0,0);
 					// The sensor copies the container's x so it tracks the scroll.
 					sensor.position=new Vector3(transform.position.x,sensor.position.y,sensor.position.z);
 					Time.timeScale=0;

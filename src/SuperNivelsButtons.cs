@@ -73,7 +73,6 @@ public class SuperNivelsButtons : MonoBehaviour {
 			// Updated every held frame so the check in processLaunchLevel sees where the pointer
 			// is now.
 			if (Input.GetMouseButton(0) && hit.transform.name == "FirstLevel") {
-				GameObject.FindGameObjectWithTag("Sonidos").SendMessage("PlayButton");
 				currentPosForLaunchLevel = ray.origin.x;
 			}
 			if(Input.GetMouseButtonDown(0) && hit.transform.name == "FirstLevel"){

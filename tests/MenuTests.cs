@@ -91,12 +91,23 @@ public class MenuTests
 		World.Frame();
 		Assert.Equal(0, Time.timeScale);
 		Frame("FirstLevel", false);
+		Assert.Equal(2, Lines.Count(l => l == "sound: button"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(0.5f, At("LevelsContainer").x, 3);
 		Assert.Equal(0.5f, At("Sensor").x, 3);
 		Assert.Equal(buttons.x + 0.5f, At("LevelButtons").x, 3);
 		Do("wait 0.3");
 		Assert.Equal("LevelSelectCamera", Camera());
+
+		// Dragged left past the limit, the container stops inside it and still drags.
+		foreach (float x in new[] { 0.5f, -0.5f, -1.5f, -2.5f, -2.5f, -2f })
+			Frame(new Vector3(x, At("FirstLevel").y), x != -2f);
+		Assert.Equal(-1.5f, At("LevelsContainer").x, 3);
+		Frame("FirstLevel", true);
+		Input.mousePosition = Input.mousePosition + new Vector3(50, 0, 0);
+		World.Frame();
+		Frame("FirstLevel", false);
+		Assert.Equal(-1f, At("LevelsContainer").x, 3);
 
 		Do("click SecondLevel", "wait 0.3");
 		Assert.Equal("SubLevelsCamera", Camera());
