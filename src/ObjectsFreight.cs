@@ -224,7 +224,8 @@ public class ObjectsFreight : MonoBehaviour {
 			// keeps following the pointer.
 			if (Time.timeScale > 0 && Physics.Raycast(ray, out rch)) {
 				if(Input.GetMouseButtonUp(0)) {
-					GameObject.FindGameObjectWithTag("Sonidos").SendMessage("PlayAgarraSuelta");
+					if (ok)
+						GameObject.FindGameObjectWithTag("Sonidos").SendMessage("PlayAgarraSuelta");
 
 					imgOK.position = imgOKHidePos;
 					

@@ -91,6 +91,12 @@ public class admobScript: MonoBehaviour {
 		}
 	}
 
+	// The native ads outlive this object unless they are destroyed with it.
+	void OnDestroy() {
+		bannerView.Destroy();
+		interstitial.Destroy();
+	}
+
 	public void ShowBanner() {
 		bannerView.Show ();
 	}
