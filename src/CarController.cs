@@ -284,11 +284,10 @@ public class CarController : MonoBehaviour {
 				// level sends the failure sound once, as the lift starts.
 				if (grua.position.y < 5) {
 					
-					if (failedGame && !showIntersticial)
-						GameObject.FindGameObjectWithTag("Sonidos").SendMessage("PlayLevelFailed");
-					
 					if (!showIntersticial) {
 						showIntersticial = true;
+						if (failedGame)
+							GameObject.FindGameObjectWithTag("Sonidos").SendMessage("PlayLevelFailed");
 						if (UnityEngine.Random.Range(1,4) == 2) {
 							GameObject.FindGameObjectWithTag("Admob").SendMessage("ShowInterstitial");
 						}
