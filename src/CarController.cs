@@ -39,13 +39,13 @@ public class CarController : MonoBehaviour {
 	public Transform grua;
 	public Transform correderaGrua;
 	public Transform soga;
-	bool ok;
+	bool craneReachedCar;
 	
 	// Use this for initialization
 	void Start () {
 		failedGame = false;
 		
-		ok = false;
+		craneReachedCar = false;
 		
 		// Front colliders fill the first slots and back colliders follow, so wheelsF and wheelsB
 		// must be at least as long as their collider arrays.
@@ -112,14 +112,14 @@ public class CarController : MonoBehaviour {
 	}
 	
 	void OnEnable() {
-		MoveCarByButtonTouch.moveCarEvent += UpdateOrientation;
+		MoveCarByButtonTouch.moveCarEvent += UpdateAccel;
 	}
 	
 	void OnDisable() {
-		MoveCarByButtonTouch.moveCarEvent -= UpdateOrientation;
+		MoveCarByButtonTouch.moveCarEvent -= UpdateAccel;
 	}
 	
-	void UpdateOrientation(float value) {
+	void UpdateAccel(float value) {
 		accel = value;
 	}
 	
@@ -250,7 +250,7 @@ public class CarController : MonoBehaviour {
 			
 			// The crane descends at 3 units per second until it is within 1.6 units of the truck,
 			// and the rope scale follows its height.
-			if((grua.position.y > transform.position.y + 1.6f) &&  ok == false){
+			if((grua.position.y > transform.position.y + 1.6f) &&  craneReachedCar == false){
 				
 				correderaGrua.transform.position = new Vector3 (transform.position.x, 
 				correderaGrua.transform.position.y, correderaGrua.transform.position.z);
@@ -265,11 +265,11 @@ public class CarController : MonoBehaviour {
 				+ (-3 * Time.deltaTime), grua.transform.position.z);
 				
 			}else{
-				if (ok == false) {
+				if (craneReachedCar == false) {
 				
-					// ok latches once the crane reaches the truck, so the descent never runs
-					// again.
-					ok = true;
+					// craneReachedCar latches once the crane reaches the truck, so the descent never
+					// runs again.
+					craneReachedCar = true;
 					transform.rotation = Quaternion.identity;
 					rigidbody.velocity = new Vector3(0, 0, rigidbody.velocity.z);
 					GameObject[] objetos;
@@ -279,7 +279,7 @@ public class CarController : MonoBehaviour {
 					}
 				}
 			}
-			if (ok) {
+			if (craneReachedCar) {
 				// The lift rises at 0.8 units per second up to y = 5 while carrying the truck; a failed
 				// level sends the failure sound once, as the lift starts.
 				if (grua.position.y < 5) {
@@ -300,7 +300,7 @@ public class CarController : MonoBehaviour {
 					soga.transform.localScale.z);
 					grua.position = new Vector3(grua.position.x, grua.position.y + (0.8f * Time.deltaTime), -0.3320061f);
 					
-				}else if(ok && finalLevel == false && failedGame == false){
+				}else if(craneReachedCar && finalLevel == false && failedGame == false){
 					GameResults();
 					Vector3 actualCameraPos = Camera.allCameras[0].transform.position;
 					GameObject FinalLevelMenu = GameObject.Find("GameResults");
@@ -309,7 +309,7 @@ public class CarController : MonoBehaviour {
 					FinalLevelMenu.animation.Play();
 					finalLevel = true;
 				}
-				else if(ok){
+				else if(craneReachedCar){
 					showFinalLevelMenu = true;
 				}
 			}

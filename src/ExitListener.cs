@@ -4,7 +4,7 @@ public class ExitListener : MonoBehaviour
 {
 	public Transform menu;
 	private bool isPaused;
-	private bool flag;
+	private bool isMenuOpening;
 	private Vector3 initPosMenu;
 	private Vector3 newPosMenu;
 	// Use this for initialization
@@ -17,8 +17,8 @@ public class ExitListener : MonoBehaviour
 	void Update ()
 	{
 		// Freezes time only once the menu animation has ended, so the animation can finish first.
-		if (flag && !menu.animation.isPlaying ) {
-			flag = false;
+		if (isMenuOpening && !menu.animation.isPlaying ) {
+			isMenuOpening = false;
 			Time.timeScale = 0;
 		}
 		// Each press toggles the pause once, however long the key is held.

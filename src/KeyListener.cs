@@ -10,7 +10,7 @@ public class KeyListener : MonoBehaviour
 	public GameObject tapa;
 	public GameObject menuPosCamera0;
 	public GameObject menuPosCamera1;
-	private bool flag;	
+	private bool isMenuOpening;	
 	public AnimationClip[] clips;
 	private bool nextEscape;
 	private GameObject onPauseMenuPref;
@@ -49,7 +49,7 @@ public class KeyListener : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-        if (flag) {
+        if (isMenuOpening) {
             				
             // The menu is repositioned every frame while it animates, so it follows the active
             // camera.
@@ -65,7 +65,7 @@ public class KeyListener : MonoBehaviour
 				// Time freezes only after the opening animation ends; before that, nextEscape
 				// stays false so a press cannot quit yet.
 				if (!onPauseMenuPref.animation.isPlaying) {
-					flag = false;
+					isMenuOpening = false;
                     nextEscape = true;
 					Time.timeScale = 0;
 				}
@@ -82,20 +82,20 @@ public class KeyListener : MonoBehaviour
                         onPauseMenuPref = (GameObject)GameObject.Instantiate(menu);
                         onPauseTapa = (GameObject)GameObject.Instantiate(tapa);
 
-                        AnimationClip clipd;
+                        AnimationClip clip;
                         if (Camera.allCameras[0].name == "MainCamera")
                         {
                             // Clip order is tied to camera: clips[1] for the main camera and
                             // clips[0] for the other, so the array needs two entries.
-                            clipd = clips[1];
+                            clip = clips[1];
                         }
                         else
                         {
-                            clipd = clips[0];
+                            clip = clips[0];
                         }
-                        onPauseMenuPref.animation.clip = clipd;
+                        onPauseMenuPref.animation.clip = clip;
                         onPauseMenuPref.animation.Play();
-                        flag = true;
+                        isMenuOpening = true;
                         isPaused = true;
                     }
 				} else if (nextEscape) {

@@ -21,12 +21,12 @@ public class MenuPause : MonoBehaviour
 	public void ReanudeGame(){
 		Time.timeScale = 1;			
 		GameObject onPauseMenuPref = GameObject.Find("MenuPause(Clone)");
-		GameObject onSplashTap = GameObject.Find("Tapa(Clone)");
+		GameObject onPauseTapa = GameObject.Find("Tapa(Clone)");
 		if (onPauseMenuPref!=null){
 			Destroy(onPauseMenuPref);
 		}
-		if (onSplashTap!=null){
-			Destroy(onSplashTap);
+		if (onPauseTapa!=null){
+			Destroy(onPauseTapa);
 		}
 		GameObject.Find("KeyListener").SendMessage("setIsPause", false);
 	}

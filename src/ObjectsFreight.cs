@@ -9,7 +9,7 @@ public class ObjectsFreight : MonoBehaviour {
 
 	public GameObject puff;
 	public GameObject lostPoints;
-	private bool ok = false;
+	private bool isHeld = false;
 
 	private bool positioned = false;
 
@@ -29,7 +29,7 @@ public class ObjectsFreight : MonoBehaviour {
 
 	private Vector3 stayPos;
 
-	private bool ahora = false;
+	private bool fits = false;
 
 	private int count = 0;
 
@@ -162,17 +162,17 @@ public class ObjectsFreight : MonoBehaviour {
 
 
 			// The piece counts as fitting only when the number of claimed slots equals its length;
-			// any other count leaves ahora unchanged.
+			// any other count leaves fits unchanged.
 			if (length == 2 && collisionStayArr.Count == 2) {
-				if (ok) {
+				if (isHeld) {
 					imgOK.position = imgOKVisiblePos;
 				}
-				ahora = true;
+				fits = true;
 			} else if(length == 1 && collisionStayArr.Count == 1){
-				if (ok) {
+				if (isHeld) {
 					imgOK.position = imgOKVisiblePos;
 				}
-				ahora = true;
+				fits = true;
 			}
 		}
 
@@ -185,7 +185,7 @@ public class ObjectsFreight : MonoBehaviour {
 		if (GameUtils.getObjectsPositionedCount() < GameUtils.GetObjectCount()) {
 			DeleteCollisionStayElement(other);
 			imgOK.position = imgOKHidePos;
-			ahora = false;
+			fits = false;
 		}
 
 	}
@@ -218,18 +218,18 @@ public class ObjectsFreight : MonoBehaviour {
 		if(!isPhysics) {
 			Camera currentCamera = Camera.allCameras[0];
 			Ray ray = currentCamera.ScreenPointToRay(Input.mousePosition);
-			RaycastHit rch;
+			RaycastHit hit;
 
 			// A zero timeScale (pause) blocks both grabbing and dropping, but a piece already held
 			// keeps following the pointer.
-			if (Time.timeScale > 0 && Physics.Raycast(ray, out rch)) {
+			if (Time.timeScale > 0 && Physics.Raycast(ray, out hit)) {
 				if(Input.GetMouseButtonUp(0)) {
-					if (ok)
+					if (isHeld)
 						GameObject.FindGameObjectWithTag("Sonidos").SendMessage("PlayAgarraSuelta");
 
 					imgOK.position = imgOKHidePos;
 					
-					if (ahora) {
+					if (fits) {
 						// evaluar si la pieza es valida
 						if(length == 1 && collisionStayArr.Count == 1) {
 							this.transform.position = (((collisionStayArr.ToArray()[0] as Collider)).transform.position);
@@ -240,12 +240,12 @@ public class ObjectsFreight : MonoBehaviour {
 
 							positioned = true;
 
-							ok = false;
+							isHeld = false;
 							
 						}
 						if(length == 2 && collisionStayArr.Count == 2) {
 							
-							ok = false;
+							isHeld = false;
 
 							Vector3 pos = ((collisionStayArr.ToArray()[0] as Collider)).transform.position;
 							Vector3 pos2 = ((collisionStayArr.ToArray()[1] as Collider)).transform.position;
@@ -271,27 +271,27 @@ public class ObjectsFreight : MonoBehaviour {
 					} else {
 						// A drop that does not fit sends the piece back to where it started.
 						this.transform.position = iniPos;
-						ok = false;
+						isHeld = false;
 					}
 				}
 				if(Input.GetMouseButtonDown(0)) {
 	
 					// Only the piece whose name matches the hit object is grabbed; picking up a
 					// placed piece removes it from the positioned count.
-					if (rch.transform.name == this.transform.name) {
+					if (hit.transform.name == this.transform.name) {
 						GameObject.FindGameObjectWithTag("Sonidos").SendMessage("PlayAgarraSuelta");
 
 						if (positioned)
 							GameUtils.removeObjectPositioned();
 						positioned = false;
 
-						ok = true;
+						isHeld = true;
 					}
 				}
 			}
 
 			
-			if (ok) {
+			if (isHeld) {
 				// The piece keeps its own z so it stays on its depth plane while dragged.
 				Vector3 pos = new Vector3(ray.origin.x, ray.origin.y, this.transform.position.z);
 				this.transform.position = pos;

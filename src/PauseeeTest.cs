@@ -22,9 +22,9 @@ public class PauseeeTest : MonoBehaviour {
 		else
 			this.renderer.enabled = false;
 
-		RaycastHit rch;
-		if (Physics.Raycast(ray, out rch)) {
-			if(Input.GetMouseButtonDown(0) && rch.transform.name == "Pause") {
+		RaycastHit hit;
+		if (Physics.Raycast(ray, out hit)) {
+			if(Input.GetMouseButtonDown(0) && hit.transform.name == "Pause") {
 				GameObject.FindGameObjectWithTag("Sonidos").SendMessage("PlayButton");
 				// Random.Range with ints excludes the upper bound, so this yields 1 or 2 and shows
 				// an interstitial on about half of the pause taps.

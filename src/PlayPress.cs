@@ -16,9 +16,9 @@ public class PlayPress : MonoBehaviour {
 		Camera currentCamera = Camera.allCameras[0];
 		Ray ray = currentCamera.ScreenPointToRay(Input.mousePosition);
 
-		RaycastHit rch;
-		if (Physics.Raycast(ray, out rch)) {
-			if(rch.transform.name == "PlayNoPress") {
+		RaycastHit hit;
+		if (Physics.Raycast(ray, out hit)) {
+			if(hit.transform.name == "PlayNoPress") {
 				// GetMouseButton is true on every held frame, so LoadLevel may be called again
 				// each frame until the scene changes.
 				if (Input.GetMouseButton(0)) {

@@ -22,10 +22,10 @@ public class Point : MonoBehaviour {
 			Destroy(gameObject);
 		}
 		
-		SpriteRenderer[] transformChildren = gameObject.GetComponentsInChildren<SpriteRenderer>();
-		foreach(SpriteRenderer children in transformChildren){
+		SpriteRenderer[] childRenderers = gameObject.GetComponentsInChildren<SpriteRenderer>();
+		foreach(SpriteRenderer child in childRenderers){
 			// Children take this object's RGB with the fading alpha.
-			children.renderer.material.color = new Color(gameObject.renderer.material.color.r, gameObject.renderer.material.color.g, gameObject.renderer.material.color.b, transparencyCount);
+			child.renderer.material.color = new Color(gameObject.renderer.material.color.r, gameObject.renderer.material.color.g, gameObject.renderer.material.color.b, transparencyCount);
 		}
 
 		transform.localScale = new Vector3(transform.localScale.x+0.01f,transform.localScale.y+0.01f,0);

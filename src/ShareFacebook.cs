@@ -15,9 +15,9 @@ public class ShareFacebook : MonoBehaviour {
 		Camera currentCamera = Camera.allCameras[0];
 		Ray ray = currentCamera.ScreenPointToRay(Input.mousePosition);
 		
-		RaycastHit rch;
-		if (Physics.Raycast(ray, out rch)) {
-			if(Input.GetMouseButtonDown(0) && rch.transform.name == "Compartir") {
+		RaycastHit hit;
+		if (Physics.Raycast(ray, out hit)) {
+			if(Input.GetMouseButtonDown(0) && hit.transform.name == "Compartir") {
 				print("Compartir");
 				Application.OpenURL("http://www.facebook.com/sharer/sharer.php?u=http://obdero.example");
 			}

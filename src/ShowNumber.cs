@@ -59,8 +59,8 @@ public class ShowNumber : MonoBehaviour
 		return(numberToShow.ToString());
 	}
 
-	//sets the correct sprite in in its proper container
-	private Sprite SetSpriteFor (char value)
+	//gets the sprite for a digit
+	private Sprite GetSpriteFor (char value)
 	{
 		switch(value)
 		{
@@ -98,7 +98,7 @@ public class ShowNumber : MonoBehaviour
 			// falls back to figure0.
 			for(int i =  0; i < GetNumberShowAsString().Length; i++)
 			{
-				figuresToShow[i].sprite = SetSpriteFor(GetNumberShowAsString()[i]);
+				figuresToShow[i].sprite = GetSpriteFor(GetNumberShowAsString()[i]);
 				figuresToShow[i].renderer.enabled = true;
 			}
 			

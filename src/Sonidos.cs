@@ -33,12 +33,12 @@ public class Sonidos : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Needs at least two AudioSource components on this object, otherwise indexing a[1] throws.
+	/// Needs at least two AudioSource components on this object, otherwise indexing sources[1] throws.
 	/// </summary>
 	public void StopAllSounds() {
-		AudioSource[] a = GetComponents<AudioSource>();
-		a[0].Stop();
-		a[1].Stop();
+		AudioSource[] sources = GetComponents<AudioSource>();
+		sources[0].Stop();
+		sources[1].Stop();
 	}
 
 	public void PlayCarrito() {
@@ -86,22 +86,22 @@ public class Sonidos : MonoBehaviour {
 	/// Each effect replaces the clip on source 0, so a new effect cuts off the one still playing.
 	/// </summary>
 	public void PlaySound(AudioClip sound) {
-		AudioSource[] a = GetComponents<AudioSource>();
-		a[0].clip = sound;
-		a[0].Play();
+		AudioSource[] sources = GetComponents<AudioSource>();
+		sources[0].clip = sound;
+		sources[0].Play();
 	}
 	/// <summary>
 	/// The wheel sound uses its own source so effects do not interrupt it.
 	/// </summary>
 	public void PlaySoundBack(AudioClip sound) {
-		AudioSource[] a = GetComponents<AudioSource>();
-		a[1].clip = sound;
-		a[1].Play();
+		AudioSource[] sources = GetComponents<AudioSource>();
+		sources[1].clip = sound;
+		sources[1].Play();
 	}
 
 	public void StopSoundBack () {
-		AudioSource[] a = GetComponents<AudioSource>();
-		a[1].Stop();
+		AudioSource[] sources = GetComponents<AudioSource>();
+		sources[1].Stop();
 	}
 	// Update is called once per frame
 	void Update () {

@@ -27,10 +27,10 @@ public class StarPhysicGame : MonoBehaviour {
 		Camera currentCamera = Camera.allCameras[0];
 		Ray ray = currentCamera.ScreenPointToRay(Input.mousePosition);
 
-		RaycastHit rch;
+		RaycastHit hit;
 		// A press on this object starts the drive.
-		if (Physics.Raycast(ray, out rch)) {
-			if(Input.GetMouseButtonDown(0) && rch.transform.name == this.transform.name) {
+		if (Physics.Raycast(ray, out hit)) {
+			if(Input.GetMouseButtonDown(0) && hit.transform.name == this.transform.name) {
 				Go();
 			}
 		}

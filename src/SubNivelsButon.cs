@@ -24,15 +24,15 @@ public class SubNivelsButon : MonoBehaviour {
 		string strValue = value.ToString ();
 		string filePath = Application.persistentDataPath + "/secondLevel.xml";
 		var dom = new XmlDocument ();
-		XmlElement rootelem = dom.CreateElement ("Data");
-		dom.AppendChild (rootelem);
+		XmlElement docElement = dom.CreateElement ("Data");
+		dom.AppendChild (docElement);
 
-		XmlElement screengenerator = dom.CreateElement ("yes");
-		screengenerator.InnerText = strValue;
-		rootelem.AppendChild (screengenerator);
-		var w = File.CreateText (filePath);
-		dom.Save (w);
-		w.Close ();
+		XmlElement valueElement = dom.CreateElement ("yes");
+		valueElement.InnerText = strValue;
+		docElement.AppendChild (valueElement);
+		var sw = File.CreateText (filePath);
+		dom.Save (sw);
+		sw.Close ();
 	}
 	
 	public int getSecondLevel(){
@@ -47,8 +47,8 @@ public class SubNivelsButon : MonoBehaviour {
 		dom.Load (reader);
 		// The value is read as the inner text of "Data", which holds only the "yes" element's
 		// text; text that is not an integer throws in int.Parse.
-		XmlNodeList extNodes = dom.GetElementsByTagName ("Data");
-		XmlNode node = extNodes.Item (0);
+		XmlNodeList docElements = dom.GetElementsByTagName ("Data");
+		XmlNode node = docElements.Item (0);
 		string innerText = node.InnerText;
 		reader.Close();
 		return int.Parse (innerText);

@@ -3,15 +3,15 @@ using UnityEngine;
 public class TestRandom : MonoBehaviour {
 
 	public Transform obj;
-	private float min;
+	private float frameCount;
 
 	// Use this for initialization
 	void Start () {
-		min = 0;
+		frameCount = 0;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		min++;
+		frameCount++;
 	}
 }

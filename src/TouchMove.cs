@@ -13,10 +13,10 @@ public class TouchMove : MonoBehaviour {
 		Ray ray = camera.ScreenPointToRay(Input.mousePosition);
 
 		if (Input.GetButtonDown("Fire1")) {
-			RaycastHit rch;
+			RaycastHit hit;
 			// A new grab is ignored while an object is already held.
-			if (!obj && Physics.Raycast(ray, out rch, Mathf.Infinity)) {
-				obj = rch.transform;
+			if (!obj && Physics.Raycast(ray, out hit, Mathf.Infinity)) {
+				obj = hit.transform;
 				offSet = obj.position - ray.origin;
 			}
 		} else if (Input.GetButtonUp("Fire1")) {

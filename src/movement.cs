@@ -29,7 +29,7 @@ public class movement : MonoBehaviour {
 
 	public bool flag;
 
-	private float delthaPosForPlanes;
+	private float deltaPosForPlanes;
 
 	public float posCarToEndLevel;
 	
@@ -42,12 +42,12 @@ public class movement : MonoBehaviour {
 	}
 	
 	private void SetDeltaPosForPlanes(float value) {
-		delthaPosForPlanes = value;
+		deltaPosForPlanes = value;
 	}
 
 	// Use this for initialization
 	void Start () {
-		delthaPosForPlanes = -1f;
+		deltaPosForPlanes = -1f;
 		cameraInitPosX = camera.transform.position.x;
 		segundoPlanoInitPosX = SegundoPlano.transform.position.x;
 		tercerPlanoInitPosX = TercerPlano.transform.position.x;
@@ -57,9 +57,9 @@ public class movement : MonoBehaviour {
 	void Update () {
 		// -1 is the off value set in Start; any value above it lifts the far layer twice as fast
 		// as the middle one each frame.
-		if (delthaPosForPlanes > -1f) {
-			SegundoPlano.transform.position = new Vector3(SegundoPlano.transform.position.x, SegundoPlano.transform.position.y + delthaPosForPlanes, SegundoPlano.transform.position.z);
-			TercerPlano.transform.position = new Vector3(TercerPlano.transform.position.x, TercerPlano.transform.position.y + (delthaPosForPlanes * 2), TercerPlano.transform.position.z);
+		if (deltaPosForPlanes > -1f) {
+			SegundoPlano.transform.position = new Vector3(SegundoPlano.transform.position.x, SegundoPlano.transform.position.y + deltaPosForPlanes, SegundoPlano.transform.position.z);
+			TercerPlano.transform.position = new Vector3(TercerPlano.transform.position.x, TercerPlano.transform.position.y + (deltaPosForPlanes * 2), TercerPlano.transform.position.z);
 		}
 
 
