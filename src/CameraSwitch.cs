@@ -42,9 +42,7 @@ public class CameraSwitch : MonoBehaviour
 	/// </summary>
 	void SwitchCamera(int index)
 	{
-		int j;
-		
-		for(j = 0; j < cameras.Length; j++)
+		for(int j = 0; j < cameras.Length; j++)
 		{
 			if(j != index)
 			{

@@ -54,8 +54,8 @@ public class LevelsContainerMove : MonoBehaviour {
 		if(Physics.Raycast(ray,out hit)){
 		// Dragging works only while the container's x is strictly between -1.7 and 10; a step that
 		// would leave that range is taken back, so the container never gets stuck outside it.
-		if(transform.position.x<10)//coordenada limite para XXX posición 
-		if(transform.position.x>-1.7f){//coordenada limite para YYYY posición 
+		if(transform.position.x<10)
+		if(transform.position.x>-1.7f){
 			
 			if (Input.GetMouseButtonDown(0)){	
 				// A drag starts only on the container or one of its three level children.

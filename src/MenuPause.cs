@@ -37,16 +37,13 @@ public class MenuPause : MonoBehaviour
     /// </summary>
     public void saveSecondLevel(int value)
     {
-        string val = value.ToString();
-				
 		string filePath = Application.persistentDataPath+"/secondLevel.xml";
 		System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
 		
-		System.Xml.XmlElement docElement;
-		docElement = doc.CreateElement("Data");
+		System.Xml.XmlElement docElement = doc.CreateElement("Data");
 
 			System.Xml.XmlElement valueElement = doc.CreateElement("yes");
-				valueElement.InnerText = val;
+				valueElement.InnerText = value.ToString();
 									
 			doc.AppendChild(docElement);
 									

@@ -232,7 +232,7 @@ public class ObjectsFreight : MonoBehaviour {
 					if (fits) {
 						// evaluar si la pieza es valida
 						if(length == 1 && collisionStayArr.Count == 1) {
-							this.transform.position = (((collisionStayArr.ToArray()[0] as Collider)).transform.position);
+							this.transform.position = (collisionStayArr.ToArray()[0] as Collider).transform.position;
 							// positioned guards the shared counter so re-dropping a placed piece
 							// does not count it twice.
 							if (!positioned)
@@ -247,8 +247,8 @@ public class ObjectsFreight : MonoBehaviour {
 							
 							isHeld = false;
 
-							Vector3 pos = ((collisionStayArr.ToArray()[0] as Collider)).transform.position;
-							Vector3 pos2 = ((collisionStayArr.ToArray()[1] as Collider)).transform.position;
+							Vector3 pos = (collisionStayArr.ToArray()[0] as Collider).transform.position;
+							Vector3 pos2 = (collisionStayArr.ToArray()[1] as Collider).transform.position;
 							Vector3 finalPos;
 							
 							// Slots closer than 0.3 in y are treated as side by side and the piece
@@ -293,8 +293,7 @@ public class ObjectsFreight : MonoBehaviour {
 			
 			if (isHeld) {
 				// The piece keeps its own z so it stays on its depth plane while dragged.
-				Vector3 pos = new Vector3(ray.origin.x, ray.origin.y, this.transform.position.z);
-				this.transform.position = pos;
+				this.transform.position = new Vector3(ray.origin.x, ray.origin.y, this.transform.position.z);
 			}
 		}
 

@@ -113,10 +113,9 @@ public class ShowNumber : MonoBehaviour
 	}
 	void UpdateSpriteStar()
 	{
-		int requiredPoints = (GameUtils.getRequiredTotalLevelPoints());
-		// requiredPoints / 3 is integer division before the float cast, so RoundToInt never
-		// rounds; for example 100 gives 33.
-		int NumStars = (int) Mathf.RoundToInt((float)(requiredPoints / 3));
+		int requiredPoints = GameUtils.getRequiredTotalLevelPoints();
+		// requiredPoints / 3 is integer division, so RoundToInt never rounds; for example 100 gives 33.
+		int NumStars = Mathf.RoundToInt(requiredPoints / 3);
 		int currentStars = 0; // intialize to 0 star
 		// Check for next star to be enabled
 

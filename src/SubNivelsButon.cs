@@ -21,14 +21,13 @@ public class SubNivelsButon : MonoBehaviour {
 	/// "Data".
 	/// </summary>
 	public void saveSecondLevel (int value) {
-		string strValue = value.ToString ();
 		string filePath = Application.persistentDataPath + "/secondLevel.xml";
 		var dom = new XmlDocument ();
 		XmlElement docElement = dom.CreateElement ("Data");
 		dom.AppendChild (docElement);
 
 		XmlElement valueElement = dom.CreateElement ("yes");
-		valueElement.InnerText = strValue;
+		valueElement.InnerText = value.ToString ();
 		docElement.AppendChild (valueElement);
 		var sw = File.CreateText (filePath);
 		dom.Save (sw);

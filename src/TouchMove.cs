@@ -24,8 +24,7 @@ public class TouchMove : MonoBehaviour {
 		}
 
 		if (obj) {
-			Vector3 pos = new Vector3(obj.position.x, ray.origin.y + offSet.y, ray.origin.z + offSet.z);
-			obj.position = pos;
+			obj.position = new Vector3(obj.position.x, ray.origin.y + offSet.y, ray.origin.z + offSet.z);
 		}
 	}
 }
