@@ -104,7 +104,7 @@ public class CarController : MonoBehaviour {
 			}
 		}
 		
-				GameObject[] objetos = GameObject.FindGameObjectsWithTag("ObjectsFreight");
+		GameObject[] objetos = GameObject.FindGameObjectsWithTag("ObjectsFreight");
 		foreach (GameObject objeto in objetos){
 			objeto.SendMessage("InformPoints");
 		}		
@@ -178,7 +178,7 @@ public class CarController : MonoBehaviour {
 		// Only x and y are zeroed, so the truck and cargo stop; the crane is placed 2.5 units ahead
 		// of the truck once, when the failure ends the drive.
 		rigidbody.velocity = new Vector3(0, 0, rigidbody.velocity.z);
-				GameObject[] objetos = GameObject.FindGameObjectsWithTag("ObjectsFreight");
+		GameObject[] objetos = GameObject.FindGameObjectsWithTag("ObjectsFreight");
 		foreach (GameObject objeto in objetos){
 			objeto.rigidbody.velocity = new Vector3(0,0, objeto.rigidbody.velocity.z);
 		}
@@ -228,7 +228,7 @@ public class CarController : MonoBehaviour {
 			carControl = false;
 			isCameraZoom = true;
 			rigidbody.velocity = new Vector3(3, rigidbody.velocity.y, rigidbody.velocity.z);
-						GameObject[] objetos = GameObject.FindGameObjectsWithTag("ObjectsFreight");
+			GameObject[] objetos = GameObject.FindGameObjectsWithTag("ObjectsFreight");
 			foreach (GameObject objeto in objetos){
 				objeto.rigidbody.velocity = new Vector3(3,objeto.rigidbody.velocity.y, objeto.rigidbody.velocity.z);
 			}
@@ -269,7 +269,7 @@ public class CarController : MonoBehaviour {
 					craneReachedCar = true;
 					transform.rotation = Quaternion.identity;
 					rigidbody.velocity = new Vector3(0, 0, rigidbody.velocity.z);
-										GameObject[] objetos = GameObject.FindGameObjectsWithTag("ObjectsFreight");
+					GameObject[] objetos = GameObject.FindGameObjectsWithTag("ObjectsFreight");
 					foreach (GameObject objeto in objetos){
 						objeto.rigidbody.velocity = new Vector3(0,0, objeto.rigidbody.velocity.z);
 					}
